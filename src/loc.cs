@@ -335,7 +335,7 @@ namespace GameExplorerLite
                 ["Beenden"] = "Exit",
                 ["Bild suchen"] = "Find image",
                 ["🔍 Suchen"] = "🔍 Search",
-                ["Tipp: Das Symbol des Programms wird automatisch angeboten. Weitere Bilder findest du über die Google-Bildersuche."] = "Tip: searching with the English name often finds more.",
+                ["Tipp: Das Symbol des Programms wird automatisch angeboten. Weitere Bilder findest du über die Google-Bildersuche."] = "Tip: the program's icon is offered automatically. You can find more images with the Google image search.",
                 ["Übernehmen"] = "Apply",
                 ["🌐 Google-Bildersuche"] = "🌐 Google image search",
                 ["📋 Aus Zwischenablage"] = "📋 From clipboard",
