@@ -39,8 +39,7 @@ public static class IconService
     {
         try
         {
-            // Same IID as the IShellItemImageFactory interface declared below.
-            var iid = new Guid("bcc18b79-ba16-442f-80c4-8a59c30c463b");
+            var iid = typeof(IShellItemImageFactory).GUID;
             // PreserveSig = false turns a failing HRESULT into an exception, caught below as null.
             SHCreateItemFromParsingName(path, nint.Zero, ref iid, out var factory);
             try
