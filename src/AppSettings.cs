@@ -27,7 +27,7 @@ namespace GameExplorerLite
         public string ButtonColor { get; set; } = "";
         public string CategoryHeadColor { get; set; } = "";
         /// <summary>Eigene Kopffarben pro Rubrik (Rubrikname -> #RRGGBB).</summary>
-        public System.Collections.Generic.Dictionary<string, string> CategoryColors { get; set; } = new System.Collections.Generic.Dictionary<string, string>();
+        public Dictionary<string, string> CategoryColors { get; set; } = new Dictionary<string, string>();
         public string ButtonBackColor { get; set; } = "";
         public string TextColor { get; set; } = "#000000";
         public string PanelColor { get; set; } = "#191919";

@@ -28,7 +28,7 @@ namespace GameExplorerLite
                 var lines = new System.Collections.Generic.List<string>();
                 // Out-of-range ratings from stored data are clamped to 0..5 for display only. For
                 // example, 7 shows five stars and -1 shows no stars.
-                int stars = System.Math.Clamp(Rating, 0, 5);
+                int stars = Math.Clamp(Rating, 0, 5);
                 if (stars > 0) lines.Add(new string('★', stars) + new string('☆', 5 - stars));
                 // Any nonzero PlayCount counts as started, including negative values. The
                 // last-played date is only appended when one exists.

@@ -112,7 +112,7 @@ namespace GameExplorerLite
 
         private static bool IsJunk(string file)
         {
-            string name = System.IO.Path.GetFileNameWithoutExtension(file).ToLowerInvariant();
+            string name = Path.GetFileNameWithoutExtension(file).ToLowerInvariant();
             // The match is a substring test on the lowercase file name. For example,
             // "MyGameSetup.exe" counts as junk because it contains "setup".
             return JunkWords.Any(w => name.Contains(w));
@@ -126,7 +126,7 @@ namespace GameExplorerLite
             foreach (string dir in Directory.EnumerateDirectories(root))
             {
                 string? exe = BestExe(dir);
-                if (exe != null) result.Add(new ScanItem { Name = System.IO.Path.GetFileName(dir), Path = exe, Source = "Ordner" });
+                if (exe != null) result.Add(new ScanItem { Name = Path.GetFileName(dir), Path = exe, Source = "Ordner" });
             }
             // This is the fallback used when no subfolder produced an exe: the chosen folder
             // itself is treated as a single program. The trailing backslash is trimmed so that
@@ -134,7 +134,7 @@ namespace GameExplorerLite
             if (result.Count == 0)
             {
                 string? exe = BestExe(root);
-                if (exe != null) result.Add(new ScanItem { Name = System.IO.Path.GetFileName(root.TrimEnd('\\')), Path = exe, Source = "Ordner" });
+                if (exe != null) result.Add(new ScanItem { Name = Path.GetFileName(root.TrimEnd('\\')), Path = exe, Source = "Ordner" });
             }
             return result;
         }
@@ -152,7 +152,7 @@ namespace GameExplorerLite
                     // The count includes junk files. After 300 exe files the search stops and
                     // returns the best one found so far.
                     if (++tried > 300) break; // kein Endlos-Suchen in riesigen Ordnern
-                    string name = System.IO.Path.GetFileNameWithoutExtension(f).ToLowerInvariant();
+                    string name = Path.GetFileNameWithoutExtension(f).ToLowerInvariant();
                     if (JunkWords.Any(w => name.Contains(w))) continue;
                     long size = new FileInfo(f).Length;
                     // The largest non-junk exe wins. When sizes are equal, the first one found is
