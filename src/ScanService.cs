@@ -8,7 +8,7 @@ namespace GameExplorerLite
 {
     public class ScanItem : System.ComponentModel.INotifyPropertyChanged
     {
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public event System.ComponentModel.PropertyChangedEventHandler? PropertyChanged;
 
         public string Name { get; set; } = "";
         public string Path { get; set; } = "";
